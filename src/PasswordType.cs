@@ -152,11 +152,9 @@ public class PasswordType : MonoBehaviour
 
 			if (stringToEdit == "friedchicken") {
 				
-				// This code shares the promo_code9 counter with freshsalad, so redeeming either
-				// code uses up the other.
-				int friedchicken = PlayerPrefs.GetInt ("promo_code9");
+				int friedchicken = PlayerPrefs.GetInt ("promo_code16");
 				friedchicken++;
-				PlayerPrefs.SetInt ("promo_code9", friedchicken);
+				PlayerPrefs.SetInt ("promo_code16", friedchicken);
 				if (friedchicken == 1) {
 					GameConstan.AddCoin(10000);
 					SoundManager.instance.Sound_BuyIAP();

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TutorialController : MonoBehaviour {
+
+		public static bool isTutorial;
+
+}
