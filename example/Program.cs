@@ -81,6 +81,29 @@ public static class Host
 		return panel._Grid.GetChild (index).gameObject.GetComponent<MissionInfo> ();
 	}
 
+	public static MoveOrder Order (int idFood, Transform canvas)
+	{
+		Transform customer = Part<Image> ("Customer", canvas).transform;
+		customer.position = new Vector3 (6, 2, 0);
+		return Load<MoveOrder> (order => {
+			order.idFood = idFood;
+			order._target = customer;
+			order.transform.SetParent (canvas);
+			order.transform.position = new Vector3 (1, 1, 0);
+		});
+	}
+
+	public static NeedBuyCus Popup (Text coins, Text gems, GameObject gameLost)
+	{
+		return Load<NeedBuyCus> (popup => {
+			Set (popup, "txtCoins", coins);
+			Set (popup, "txtSpoon", gems);
+			Set (popup, "GameLost", gameLost);
+			popup.icon = Part<Image> ("Icon");
+			popup.gemPopup = Part<Image> ("GemShop", null, false).gameObject;
+		});
+	}
+
 	/// <summary>
 	/// One OnGUI frame in which the host types into the box and clicks a button.
 	/// </summary>
@@ -117,26 +140,14 @@ static class Program
 		GameSetting.Num_Levels = 12;
 		GameSetting.BurgerUp = 2;
 		Transform canvas = new GameObject ("Canvas").transform;
-		Transform customer = Host.Part<Image> ("Customer", canvas).transform;
-		customer.position = new Vector3 (6, 2, 0);
-		MoveOrder order = Host.Load<MoveOrder> (o => {
-			o.idFood = 3;
-			o._target = customer;
-			o.transform.SetParent (canvas);
-		});
+		MoveOrder order = Host.Order (3, canvas);
 		Console.WriteLine ("J3 order of food 3 at level 12: " + order.GetComponent<Image> ().sprite.name + ", flown to "
 			+ canvas.GetChild (1).position + ", " + Shown (order.gameObject) + (order.transform.parent == null ? ", removed" : ""));
 
 		GameSetting.isFinish = 4;
 		GameSetting._gameState = GameSetting.GameState.isPlaying;
 		Text coins = Host.Part<Text> ("Coins"), gems = Host.Part<Text> ("Gems");
-		NeedBuyCus popup = Host.Load<NeedBuyCus> (p => {
-			Host.Set (p, "txtCoins", coins);
-			Host.Set (p, "txtSpoon", gems);
-			Host.Set (p, "GameLost", new GameObject ("GameLost"));
-			p.icon = Host.Part<Image> ("Icon");
-			p.gemPopup = Host.Part<Image> ("GemShop", null, false).gameObject;
-		});
+		NeedBuyCus popup = Host.Popup (coins, gems, new GameObject ("GameLost"));
 		Console.WriteLine ("J6 out of resources: coins " + coins.text + ", gems " + gems.text + ", icon " + popup.icon.sprite.name + ", state " + GameSetting._gameState + ", music playing "
 			+ BackgroudMusic.Intance.music.isPlaying);
 		Application.internetReachability = NetworkReachability.NotReachable;

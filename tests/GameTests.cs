@@ -63,18 +63,6 @@ public class GameTests
 		Assert.Equal (sprite, SpriteOf (Host.Load<Soda> ()));
 	}
 
-	static MoveOrder Order (int idFood, Transform canvas)
-	{
-		Transform customer = Host.Part<Image> ("Customer", canvas).transform;
-		customer.position = new Vector3 (6, 2, 0);
-		return Host.Load<MoveOrder> (order => {
-			order.idFood = idFood;
-			order._target = customer;
-			order.transform.SetParent (canvas);
-			order.transform.position = new Vector3 (1, 1, 0);
-		});
-	}
-
 	[Fact]
 	public void OrderGetsItsFoodSpriteFliesToTheCustomerAndIsRemoved ()
 	{
@@ -82,7 +70,7 @@ public class GameTests
 		GameSetting.BurgerUp = 2;
 		TutorialController.isTutorial = true;
 		Transform canvas = new GameObject ("Canvas").transform;
-		MoveOrder order = Order (1, canvas);
+		MoveOrder order = Host.Order (1, canvas);
 		TutorialController.isTutorial = false;
 
 		Assert.Equal ("Upgrade/Up2/burger2", SpriteOf (order));
@@ -104,7 +92,7 @@ public class GameTests
 	{
 		GameSetting.Num_Levels = level;
 		GameSetting.BurritoUp = GameSetting.HotdogUp = GameSetting.R3_BurritoUp = 1;
-		Assert.Equal (sprite, SpriteOf (Order (idFood, new GameObject ("Canvas").transform)));
+		Assert.Equal (sprite, SpriteOf (Host.Order (idFood, new GameObject ("Canvas").transform)));
 	}
 
 	[Fact]
@@ -157,17 +145,6 @@ public class GameTests
 		Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, GameConstan.dataName)));
 	}
 
-	static NeedBuyCus Popup (Text coins, Text gems, GameObject gameLost)
-	{
-		return Host.Load<NeedBuyCus> (popup => {
-			Host.Set (popup, "txtCoins", coins);
-			Host.Set (popup, "txtSpoon", gems);
-			Host.Set (popup, "GameLost", gameLost);
-			popup.icon = Host.Part<Image> ("Icon");
-			popup.gemPopup = Host.Part<Image> ("GemShop", null, false).gameObject;
-		});
-	}
-
 	[Fact]
 	public void OutOfResourcesPopupPausesShowsTheTotalsAndQuits ()
 	{
@@ -177,7 +154,7 @@ public class GameTests
 		Text coins = Host.Part<Text> ("Coins"), gems = Host.Part<Text> ("Gems");
 		var gameLost = new GameObject ("GameLost");
 		gameLost.SetActive (false);
-		NeedBuyCus popup = Popup (coins, gems, gameLost);
+		NeedBuyCus popup = Host.Popup (coins, gems, gameLost);
 
 		Assert.Equal ("300", coins.text);
 		Assert.Equal ("7", gems.text);
@@ -199,7 +176,7 @@ public class GameTests
 	public void OutOfResourcesIconFollowsTheEndCode (int isFinish, string icon)
 	{
 		GameSetting.isFinish = isFinish;
-		Assert.Equal (icon, Popup (new Text (), new Text (), null).icon.sprite?.name);
+		Assert.Equal (icon, Host.Popup (new Text (), new Text (), null).icon.sprite?.name);
 	}
 
 	[Theory]
@@ -208,7 +185,7 @@ public class GameTests
 	public void BuyGemOpensTheShopOnlyOnline (NetworkReachability reachability, bool shop)
 	{
 		Application.internetReachability = reachability;
-		NeedBuyCus popup = Popup (new Text (), new Text (), null);
+		NeedBuyCus popup = Host.Popup (new Text (), new Text (), null);
 		popup.BuyGem ();
 		Assert.Equal (shop, popup.gemPopup.activeSelf);
 		Assert.Equal (!shop, GameSetting.noInternetPopup.activeSelf);
