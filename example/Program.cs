@@ -141,8 +141,8 @@ static class Program
 		GameSetting.BurgerUp = 2;
 		Transform canvas = new GameObject ("Canvas").transform;
 		MoveOrder order = Host.Order (3, canvas);
-		Console.WriteLine ("J3 order of food 3 at level 12: " + order.GetComponent<Image> ().sprite.name + ", flown to "
-			+ canvas.GetChild (1).position + ", " + Shown (order.gameObject) + (order.transform.parent == null ? ", removed" : ""));
+		Console.WriteLine ("J3 order of food 3 at level 12: " + order.GetComponent<Image> ().sprite.name + ", flown to x "
+			+ order.transform.position.x + ", " + Shown (order.gameObject) + (order.transform.parent == null ? ", removed" : "") + ", canvas objects left " + canvas.childCount);
 
 		GameSetting.isFinish = 4;
 		GameSetting._gameState = GameSetting.GameState.isPlaying;

@@ -57,8 +57,7 @@ public class MisionManage : MonoBehaviour
 		}
 				catch (Exception e)
 				{
-						// A failure is only logged, so the caller still goes on to use the
-						// connection.
+						// A failure is only logged; LoadInfoMission then lists no rows.
 						Debug.Log (e.ToString ());
 				}
 		}
@@ -75,10 +74,14 @@ public class MisionManage : MonoBehaviour
 				}
 				int num = 0; 
 				ConnectDB ();
+				if (_conn == null || _conn.State != ConnectionState.Open) {
+						return;
+				}
 				// Columns are read by position: 0 name, 1 content, 2 coins, 3 XP, 4 and 5 progress
 				// against goal, 6 finished flag.
 				string sql2 = "select * from " + "MISSION";
 				_cmd = new SqliteCommand (sql2, _conn);
+				try {
 				_reader = _cmd.ExecuteReader ();
 
 				while (_reader.Read ())
@@ -128,8 +131,13 @@ public class MisionManage : MonoBehaviour
 				_numberMisionDone = GameConstan.getNumberMission ();
 				Debug.Log ("show mission number done " + _numberMisionDone);
 
-				// The reader is not closed before the connection.
-				_conn.Close ();
+				} finally {
+						// The reader and command are released before the connection, also when a
+						// row fails to read.
+						_reader?.Close ();
+						_cmd.Dispose ();
+						_conn.Close ();
+				}
 		}
 		/// <summary>
 		/// These helpers act on the most recently created row held in _info.

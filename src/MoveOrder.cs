@@ -156,7 +156,8 @@ public class MoveOrder : MonoBehaviour
 
 		void onComplete ()
 		{
-				// Only this object is destroyed; the "Parent" wrapper remains in the scene.
+				// The "Parent" wrapper made in Start goes with it.
+				Destroy (this.transform.parent.gameObject);
 				Destroy (this.gameObject);
 		}
 

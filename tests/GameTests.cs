@@ -74,9 +74,9 @@ public class GameTests
 		TutorialController.isTutorial = false;
 
 		Assert.Equal ("Upgrade/Up2/burger2", SpriteOf (order));
-		Transform flight = canvas.GetChild (0);
-		Assert.Equal ("Parent", flight.gameObject.name);
-		Assert.Equal ("(6.00, 2.00, 0.00)", flight.position.ToString ());
+		Assert.Equal (6, order.transform.position.x);
+		Assert.Equal ("Customer", canvas.GetChild (0).gameObject.name);
+		Assert.Equal (1, canvas.childCount);
 		Assert.Null (order.transform.parent);
 		Assert.False (order.gameObject.activeSelf);
 	}
