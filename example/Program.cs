@@ -134,21 +134,21 @@ static class Program
 		GameSetting.Num_Levels = 45;
 		GameSetting.NachoUp = 2;
 		GameSetting.Soda2Up = 3;
-		Console.WriteLine ("J1 fried at level 45: " + Host.Load<Fried> ().GetComponent<Image> ().sprite.name);
-		Console.WriteLine ("J2 drink at level 45: " + Host.Load<Soda> ().GetComponent<Image> ().sprite.name);
+		Console.WriteLine ("fried at level 45: " + Host.Load<Fried> ().GetComponent<Image> ().sprite.name);
+		Console.WriteLine ("drink at level 45: " + Host.Load<Soda> ().GetComponent<Image> ().sprite.name);
 
 		GameSetting.Num_Levels = 12;
 		GameSetting.BurgerUp = 2;
 		Transform canvas = new GameObject ("Canvas").transform;
 		MoveOrder order = Host.Order (3, canvas);
-		Console.WriteLine ("J3 order of food 3 at level 12: " + order.GetComponent<Image> ().sprite.name + ", flown to x "
+		Console.WriteLine ("order of food 3 at level 12: " + order.GetComponent<Image> ().sprite.name + ", flown to x "
 			+ order.transform.position.x + ", " + Shown (order.gameObject) + (order.transform.parent == null ? ", removed" : "") + ", canvas objects left " + canvas.childCount);
 
 		GameSetting.isFinish = 4;
 		GameSetting._gameState = GameSetting.GameState.isPlaying;
 		Text coins = Host.Part<Text> ("Coins"), gems = Host.Part<Text> ("Gems");
 		NeedBuyCus popup = Host.Popup (coins, gems, new GameObject ("GameLost"));
-		Console.WriteLine ("J6 out of resources: coins " + coins.text + ", gems " + gems.text + ", icon " + popup.icon.sprite.name + ", state " + GameSetting._gameState + ", music playing "
+		Console.WriteLine ("out of resources: coins " + coins.text + ", gems " + gems.text + ", icon " + popup.icon.sprite.name + ", state " + GameSetting._gameState + ", music playing "
 			+ BackgroudMusic.Intance.music.isPlaying);
 		Application.internetReachability = NetworkReachability.NotReachable;
 		popup.BuyGem ();
@@ -160,14 +160,14 @@ static class Program
 		Console.WriteLine ("   Quit: " + Shown (popup.gameObject) + ", state " + GameSetting._gameState);
 
 		MisionManage panel = Host.MissionPanel ();
-		Console.WriteLine ("J4 missions done, not claimed: " + GameConstan.getNumberMission ());
+		Console.WriteLine ("missions done, not claimed: " + GameConstan.getNumberMission ());
 		for (int i = 0; i < panel._Grid.childCount; i++) {
 			MissionInfo row = Host.Row (panel, i);
 			Console.WriteLine ("   " + row.txtMissionName.text + " | " + row.txtMissionContent.text + " | coins " + row.txtCoins.text + " | XP " + row.txtXP.text
 				+ " | " + Shown (row.btnClaim_On.gameObject) + ", " + Shown (row.imgComplete.gameObject));
 			if (row.btnClaim_On.gameObject.activeSelf) {
 				row.OnClick ();
-				Console.WriteLine ("J5 claimed " + row.txtMissionName.text + ": coins " + GameConstan.GetCoin () + ", gems " + GameConstan.GetGem ()
+				Console.WriteLine ("claimed " + row.txtMissionName.text + ": coins " + GameConstan.GetCoin () + ", gems " + GameConstan.GetGem ()
 					+ ", done count " + GameConstan.getNumberMission () + ", claimed " + GameManage._isClaim);
 			}
 		}
@@ -177,21 +177,20 @@ static class Program
 
 		GameObject reviewBut = new GameObject ("ReviewButton"), reviewLink = new GameObject ("ReviewLink");
 		Host.Load<MyReviewHider> (h => { h.reviewBut = reviewBut; h.reviewLink = reviewLink; });
-		Console.WriteLine ("J9 before a review: " + Shown (reviewBut) + ", " + Shown (reviewLink));
+		Console.WriteLine ("before a review: " + Shown (reviewBut) + ", " + Shown (reviewLink));
 		Host.Load<MyReviewLink> (l => l.reviewBut = reviewBut);
-		Console.WriteLine ("J8 review link: " + Shown (reviewBut) + ", AlreadyReviewed " + PlayerPrefs.GetInt ("AlreadyReviewed"));
+		Console.WriteLine ("review link: " + Shown (reviewBut) + ", AlreadyReviewed " + PlayerPrefs.GetInt ("AlreadyReviewed"));
 		reviewBut.SetActive (true);
 		Host.Load<MyReviewHider> (h => { h.reviewBut = reviewBut; h.reviewLink = reviewLink; });
-		Console.WriteLine ("J9 after a review: " + Shown (reviewBut) + ", " + Shown (reviewLink));
+		Console.WriteLine ("after a review: " + Shown (reviewBut) + ", " + Shown (reviewLink));
 
 		PasswordType box = Host.Load<PasswordType> ();
 		Host.Frame (box, "meatshire", null);
 		Host.Frame (box, null, "Enter");
-		Console.WriteLine ("J7 code " + box.stringToEdit + ": coins " + GameConstan.GetCoin () + ", gems " + GameConstan.GetGem ());
+		Console.WriteLine ("code " + box.stringToEdit + ": coins " + GameConstan.GetCoin () + ", gems " + GameConstan.GetGem ());
 		Host.Frame (box, null, "Enter");
 		Console.WriteLine ("   entered again: coins " + GameConstan.GetCoin () + ", gems " + GameConstan.GetGem ());
 
-		Console.Write ("J10 ");
 		Host.Load<MyAppnext> ();
 	}
 }
