@@ -72,22 +72,20 @@ public class MisionManage : MonoBehaviour
 								Debug.Log ("da ton tai roi -------------");
 						}
 				}
-				int num = 0; 
 				ConnectDB ();
 				if (_conn == null || _conn.State != ConnectionState.Open) {
 						return;
 				}
 				// Columns are read by position: 0 name, 1 content, 2 coins, 3 XP, 4 and 5 progress
 				// against goal, 6 finished flag.
-				string sql2 = "select * from " + "MISSION";
-				_cmd = new SqliteCommand (sql2, _conn);
+				_cmd = new SqliteCommand ("select * from MISSION", _conn);
 				try {
 				_reader = _cmd.ExecuteReader ();
 
 				while (_reader.Read ())
 				{
 						//tạo item mission
-						GameObject ob = Instantiate (_misson) as GameObject;
+						GameObject ob = Instantiate (_misson);
 						ob.transform.SetParent (_Grid);
 						ob.transform.localScale = Vector3.one;
 						
@@ -124,7 +122,6 @@ public class MisionManage : MonoBehaviour
 										GameConstan.setNumberMission (1);
 								}
 						}
-						num++;
 				}
 
 
