@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Mono.Data.Sqlite;
 
+/// <summary>
+/// Holds the text fields of one mission row and claims its reward.
+/// </summary>
 public class MissionInfo : MonoBehaviour {
 		//start infor
 		public Text txtMissionName;
@@ -12,9 +15,6 @@ public class MissionInfo : MonoBehaviour {
 		public Button btnClaim_On;
 		public Button btnClaim_Off;
 
-		/// <summary>
-		/// Holds the text fields of one mission row and claims its reward.
-		/// </summary>
 		public void ClaimMission()
 		{
 
